@@ -36,10 +36,14 @@ namespace fentarix.flying.controller
 		}
 		
 		public void OnClickBGM()
-		{}
+		{
+			SoundManager.GetInstance.SwicthBGM();
+		}
 		
 		public void OnClickEffect()
-		{}
+		{
+			SoundManager.GetInstance.SwicthEffect();
+		}
 
 		public void OpenStore()
 		{

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace fentarix.flying.ui
+{
+	public class UIPanel : UIBase
+	{
+	}
+}

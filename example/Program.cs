@@ -89,26 +89,13 @@ public static class Program
 		constellation.AddComponent<AutoRotate>().dir = new Vector3(0, 0, 1);
 	}
 
-	/// <summary>Runs one command of the start's input and prints the screen; false when it is no command.</summary>
-	public static bool Run(string line)
+	/// <summary>Runs one command of the start's input, then prints the screen.</summary>
+	public static void Run(string line)
 	{
 		string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-		string command = string.Join(" ", words.Take(1));
+		string command = words.FirstOrDefault() ?? "";
 		string argument = string.Join(" ", words.Skip(1));
 		GamePanel game = UIManager.GetInstance._GamePanel;
-		Dictionary<string, Action> clicks = new Dictionary<string, Action>
-		{
-			["play"] = MainFrame.GetInstance.OnClickPlayBtn,
-			["leaderboard"] = MainFrame.GetInstance.OnClickLB,
-			["music"] = MainFrame.GetInstance.OnClickBGM,
-			["effects"] = MainFrame.GetInstance.OnClickEffect,
-			["store"] = MainFrame.GetInstance.OpenStore,
-			["resume"] = game.pausePage.OnClickPlay,
-			["pausehome"] = game.pausePage.OnClickHome,
-			["restart"] = game.overPage.OnClickRestart,
-			["share"] = game.overPage.OnClickShare,
-			["overhome"] = game.overPage.GoHome,
-		};
 
 		if(command == "wait" && int.TryParse(argument, out int frames))
 		{
@@ -130,17 +117,34 @@ public static class Program
 			Engine.Press(argument == "escape" ? KeyCode.Escape : KeyCode.Space);
 			Engine.Frame();
 		}
-		else if(command == "click" && clicks.ContainsKey(argument))
+		else if(command == "click" && Clicks(game).TryGetValue(argument, out Action click))
 		{
-			clicks[argument]();
+			click();
 		}
 		else
 		{
 			Console.WriteLine(Commands);
-			return false;
+			return;
 		}
 		PrintScreen();
-		return true;
+	}
+
+	/// <summary>The buttons' handlers, as the scene wires them.</summary>
+	static Dictionary<string, Action> Clicks(GamePanel game)
+	{
+		return new Dictionary<string, Action>
+		{
+			["play"] = MainFrame.GetInstance.OnClickPlayBtn,
+			["leaderboard"] = MainFrame.GetInstance.OnClickLB,
+			["music"] = MainFrame.GetInstance.OnClickBGM,
+			["effects"] = MainFrame.GetInstance.OnClickEffect,
+			["store"] = MainFrame.GetInstance.OpenStore,
+			["resume"] = game.pausePage.OnClickPlay,
+			["pausehome"] = game.pausePage.OnClickHome,
+			["restart"] = game.overPage.OnClickRestart,
+			["share"] = game.overPage.OnClickShare,
+			["overhome"] = game.overPage.GoHome,
+		};
 	}
 
 	/// <summary>Prints the panels and pages that show, and the text of each Text that shows.</summary>

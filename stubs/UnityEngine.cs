@@ -88,7 +88,7 @@ namespace UnityEngine
 
 		static bool Live(Component c, bool update)
 		{
-			return !c.destroyed && c.gameObject.activeInHierarchy && (!(c is Behaviour b) || b.enabled) && (!update || c is MonoBehaviour);
+			return c.gameObject.activeInHierarchy && (!(c is Behaviour b) || b.enabled) && (!update || c is MonoBehaviour);
 		}
 
 		static void Send(Component c, string name)

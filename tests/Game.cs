@@ -3,6 +3,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 using fentarix.flying.controller;
+using fentarix.flying.core;
 
 // The engine stand-in is static: one test at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -40,6 +41,12 @@ static class Game
 		{
 			Run(frame % 30 == 0 ? "tap" : "wait 1");
 		}
+	}
+
+	/// <summary>The asteroid ring, in the generator's order.</summary>
+	public static Asteroid[] Asteroids()
+	{
+		return UnityEngine.Object.FindObjectOfType<AsteroidGenerator>().GetComponentsInChildren<Asteroid>();
 	}
 
 	public static int Score()

@@ -11,7 +11,6 @@ public class JobTests
 	static UIManager UI => UIManager.GetInstance;
 	static GameManager Manager => GameManager.GetInstance;
 	static SpaceShip Ship => Object.FindObjectOfType<SpaceShip>();
-	static Asteroid[] Asteroids => Object.FindObjectOfType<AsteroidGenerator>().GetComponentsInChildren<Asteroid>();
 	static ShootingStar[] Stars => Object.FindObjectOfType<ShootingStarGenerator>().GetComponentsInChildren<ShootingStar>();
 	static GameObject Heart => Object.FindObjectOfType<ItemGenerator>().prefab;
 
@@ -49,7 +48,7 @@ public class JobTests
 		Assert.False(Shows(UI.mainPanel));
 		Assert.True(Manager._Camera.camera.enabled);
 		Assert.Equal(0, Ship.GetY());
-		Assert.Equal(Enumerable.Range(0, 30).Select(i => 1.5f * i), Asteroids.Select(a => a.GetHeight()));
+		Assert.Equal(Enumerable.Range(0, 30).Select(i => 1.5f * i), Game.Asteroids().Select(a => a.GetHeight()));
 		Assert.Equal(0, Heart.transform.position.y);
 		Assert.All(Stars, star => Assert.Equal((-10f, 0f), (star.transform.position.x, star.transform.position.y)));
 	}
@@ -75,13 +74,14 @@ public class JobTests
 	{
 		Game.Load();
 		Game.Run("click play");
-		Assert.Equal(Enumerable.Range(0, 30).Select(i => 1.5f * i), Asteroids.Select(a => a.GetHeight()));
-		Quaternion turn = Asteroids[0].transform.rotation;
+		Asteroid[] ring = Game.Asteroids();
+		Assert.Equal(Enumerable.Range(0, 30).Select(i => 1.5f * i), ring.Select(a => a.GetHeight()));
+		Quaternion turn = ring[0].transform.rotation;
 
 		Game.ClimbTo(21);
-		Assert.NotEqual(turn, Asteroids[0].transform.rotation);
-		Assert.Equal(45, Asteroids[0].GetHeight());
-		Assert.Equal(1.5f, Asteroids[1].GetHeight());
+		Assert.NotEqual(turn, ring[0].transform.rotation);
+		Assert.Equal(45, ring[0].GetHeight());
+		Assert.Equal(1.5f, ring[1].GetHeight());
 	}
 
 	[Fact]

@@ -47,7 +47,7 @@ public class RuleTests
 	{
 		Game.Load();
 		Game.Run("click play");
-		Asteroid[] ring = Object.FindObjectOfType<AsteroidGenerator>().GetComponentsInChildren<Asteroid>();
+		Asteroid[] ring = Game.Asteroids();
 		Game.ClimbTo(20);
 		Assert.Equal(0, ring[0].GetHeight());
 		Game.ClimbTo(21);

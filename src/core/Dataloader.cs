@@ -25,7 +25,7 @@ namespace fentarix.flying.core
 			for(int i = 1 ; i <= asteroidSprLength; i++)
 			{
 				asteroidSprs[i-1] = Resources.Load(string.Format("{0}/a{1}", folderName, i), typeof(Sprite)) as Sprite;
-				if(i < consSprs.Length)
+				if(i <= consSprs.Length)
 				{
 					consSprs[i-1] = Resources.Load(string.Format("{0}/s{1}", cFolderName, i), typeof(Sprite)) as Sprite;	
 				}

@@ -56,7 +56,7 @@ namespace fentarix.flying.controller
 					
 					highestHeight = mShip.GetY();
 					mCamera.SetY( mShip.GetY());
-					HighestHeigetUpdate((int)mShip.GetY());
+					HighestHeightUpdate((int)mShip.GetY());
 					
 				}
 				else if(highestHeight - mShip.GetY() > 8)
@@ -143,7 +143,7 @@ namespace fentarix.flying.controller
 			
 			mCamera.Shake();
 			
-			SoundManager.GetInstance.PlayEffctSound(SoundManager.Effects.CRASH);
+			SoundManager.GetInstance.PlayEffectSound(SoundManager.Effects.CRASH);
 
 			mState = State.OVER;
 			
@@ -167,7 +167,7 @@ namespace fentarix.flying.controller
 			GameReady();
 		}
 		
-		private void HighestHeigetUpdate(int height)
+		private void HighestHeightUpdate(int height)
 		{
 			// A heart spawns 20 units ahead at heights 100, 200 and so on; preItemHeight stops a
 			// repeat while the height stays the same, and a frame that skips over a multiple

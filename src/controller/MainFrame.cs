@@ -17,7 +17,7 @@ namespace fentarix.flying.controller
 		
 		void Start ()
 		{	
-			StartCoroutine(delayCoooo());
+			StartCoroutine(signInCoroutine());
 			UIManager.GetInstance.Initialize();
 			GameManager.GetInstance.Initialize();
 			SoundManager.GetInstance.Initialize();
@@ -37,12 +37,12 @@ namespace fentarix.flying.controller
 		
 		public void OnClickBGM()
 		{
-			SoundManager.GetInstance.SwicthBGM();
+			SoundManager.GetInstance.SwitchBGM();
 		}
 		
 		public void OnClickEffect()
 		{
-			SoundManager.GetInstance.SwicthEffect();
+			SoundManager.GetInstance.SwitchEffect();
 		}
 
 		public void OpenStore()
@@ -52,7 +52,7 @@ namespace fentarix.flying.controller
 #endif
 		}
 
-		private IEnumerator delayCoooo()
+		private IEnumerator signInCoroutine()
 		{
 			yield return new WaitForSeconds(1);
 			core.GPGSProcesser.SignIn();

@@ -107,12 +107,12 @@ namespace fentarix.flying.core
 		private IEnumerator scaleCoroutine(Vector2 end, float duration = 0.3f)
 		{
 			WaitForEndOfFrame wait = new WaitForEndOfFrame();
-			float eslaped = 0;
+			float elapsed = 0;
 			Vector2 start = transform.localScale;
-			while(eslaped < duration)
+			while(elapsed < duration)
 			{
-				eslaped += Time.smoothDeltaTime;
-				transform.localScale = Vector2.Lerp(start, end, eslaped/duration); 
+				elapsed += Time.smoothDeltaTime;
+				transform.localScale = Vector2.Lerp(start, end, elapsed/duration); 
 				yield return wait;
 			}			
 		}

@@ -19,7 +19,7 @@ namespace fentarix.flying.core
 		public AudioSource bgm;
 		public AudioSource effect;
 		
-		private int currenctBGM;
+		private int currentBGM;
 		
 		public void Initialize()
 		{
@@ -29,16 +29,16 @@ namespace fentarix.flying.core
 		public void ChangeBGM()
 		{
 			// Picks a random clip; bgms must not be empty, or the indexing fails.
-			currenctBGM = Random.Range(0, bgms.Length);
+			currentBGM = Random.Range(0, bgms.Length);
 			Debug.Log(bgms.Length);
-			bgm.clip = bgms[currenctBGM];
+			bgm.clip = bgms[currentBGM];
 			if(bgm.enabled == true)
 			{
 				bgm.Play();
 			}
 		}
 		
-		public void SwicthBGM()
+		public void SwitchBGM()
 		{
 			// When music is off, a new track is chosen before music is turned back on.
 			if(bgm.enabled == false)	ChangeBGM();
@@ -47,7 +47,7 @@ namespace fentarix.flying.core
 			bgmBtn.Switch(bgm.enabled);
 		}
 		
-		public void SwicthEffect()
+		public void SwitchEffect()
 		{
 			if(bgm.enabled == false)	ChangeBGM();
 			
@@ -55,7 +55,7 @@ namespace fentarix.flying.core
 			effectBtn.Switch(effect.enabled);
 		}
 		
-		public void PlayEffctSound(Effects type)
+		public void PlayEffectSound(Effects type)
 		{
 			// The index follows the enum order JUMP, CRASH, SHIELD, so the effects array must list
 			// its clips in that order.

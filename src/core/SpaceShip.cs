@@ -43,7 +43,7 @@ namespace fentarix.flying.core
 		public void On()
 		{
 			speed = jumpSpeed;
-			SoundManager.GetInstance.PlayEffctSound(SoundManager.Effects.JUMP);
+			SoundManager.GetInstance.PlayEffectSound(SoundManager.Effects.JUMP);
 		}
 
 		public void Enable()

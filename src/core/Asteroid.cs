@@ -23,8 +23,7 @@ namespace fentarix.flying.core
 			// Spin rate is speed times a z factor in -2..2, so each asteroid differs in both
 			// direction and pace.
 			speed = Random.Range(14f,30f);
-			float sVal = Random.Range(-2f,2f);
-			this.dir = new Vector3(0,0,sVal);						
+			this.dir = new Vector3(0,0,Random.Range(-2f,2f));						
 		}
 		
 		public void SetAsteroid()
@@ -91,7 +90,6 @@ namespace fentarix.flying.core
 		
 		private IEnumerator behaviourCoroutine()
 		{
-			WaitForEndOfFrame wait = new WaitForEndOfFrame();
 			while(true)
 			{		
 				yield return scaleCoroutine(currentScale/0.9f, 0.3f);

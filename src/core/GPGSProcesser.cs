@@ -17,7 +17,7 @@ namespace fentarix.flying.core
 		{
 			// The score is sent as a 64-bit value, and the callback ignores whether the post
 			// succeeded.
-			Social.ReportScore(System.Convert.ToInt64(score), Ids.LB_DISTANCE,(bool success) =>{});
+			Social.ReportScore(score, Ids.LB_DISTANCE,(bool success) =>{});
 		}
 		
 		public static void OpenLB()

@@ -14,7 +14,7 @@ namespace fentarix.flying.core
 				// when none is found.
 				if(sInstance == null)
 				{
-					sInstance = FindObjectOfType<T>() as T;
+					sInstance = FindObjectOfType<T>();
 					if(sInstance == null)
 					{
 						GameObject obj = new GameObject(string.Format("(singleton){0}", typeof(T).FullName));
